@@ -463,7 +463,7 @@ namespace Norvivia.C4.ValidationConnector
         private void CheckNewInstalledDriver(object sender, MessageEventArgs args)
         {
             // Only log messages are inspected. Every other message type is ignored.
-            if (args.Message.SimpleEntity is SimpleLog log)
+            if (args.Message.SimpleEntity is RawLog log)
             {
                 var categoryId = log.CategoryId;
                 if (categoryId.Equals(LogCategory.DriverInstalled))
