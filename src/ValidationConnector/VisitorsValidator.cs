@@ -69,7 +69,7 @@ namespace Norvivia.C4.ValidationConnector
 
             foreach (var v in _connector.VisitorModule.Visits.GetAll())
             {
-                if (v.Data.GetValueOrDefault<Guid>("VisitorId").Equals(((SimpleEntity)visitor).Id))
+                if (v.Data.GetValueOrDefault<Guid>("IDVisitor").Equals(((SimpleEntity)visitor).Id))
                 {
                     var error = new DeleteActiveVisitError(((SimpleEntity)visitor).Id, v.Id);
                     _log.Validation(error.Code, error.Description);
