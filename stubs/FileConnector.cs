@@ -61,7 +61,7 @@ namespace Norvivia.C4.Connectors
             foreach (var log in Data.Logs)
                 LogStoredTimes[log.Id] = now;
 
-            var user = Data.Persons.FirstOrDefault(p => (p.Data.GetValueOrDefault<Authentication>("auth_Login"))?.Account == userName);
+            var user = Data.Persons.FirstOrDefault(p => p.Data.GetValueOrDefault<Authentication>("auth_Login") is Authentication login && login.Account == userName);
             sessionToken = user == null ? null : Guid.NewGuid().ToString();
             if (user == null)
                 return ConnectionResult.Failed;

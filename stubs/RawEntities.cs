@@ -56,8 +56,18 @@ namespace Norvivia.C4.SimpleInterfaces.RawEntities
 
     public class RawTicket : SimpleEntity
     {
+        private List<RawLog> _logAssociations = new List<RawLog>();
+
         public Guid State { get; set; }
-        public List<RawLog> LogAssociations { get; set; } = new List<RawLog>();
+
+        /// <summary>
+        /// Never null: null sets an empty list.
+        /// </summary>
+        public List<RawLog> LogAssociations
+        {
+            get => _logAssociations;
+            set => _logAssociations = value ?? new List<RawLog>();
+        }
     }
 
     public class RawCalendar : SimpleEntity
