@@ -77,7 +77,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Credentials.Create(credential)).Error);
+            Seed.Refused(error, () => Credentials.Create(credential));
         }
 
         [Fact]
@@ -129,7 +129,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "card held by a company": credential.HolderId = Seed.Company; break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Credentials.Update(credential)).Error);
+            Seed.Refused(error, () => Credentials.Update(credential));
         }
 
         [Theory]
@@ -153,7 +153,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "merge of an unknown credential": call = () => Credentials.MergeCredentials(new List<RawCredential> { card, other }, Guid.NewGuid()); break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(call).Error);
+            Seed.Refused(error, call);
         }
     }
 }

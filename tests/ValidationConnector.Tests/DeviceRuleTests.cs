@@ -78,7 +78,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "door under the root": device.ParentId = EntityRoot.Device; break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Devices.CreateDevice(device)).Error);
+            Seed.Refused(error, () => Devices.CreateDevice(device));
         }
 
         [Theory]
@@ -122,7 +122,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "door under the root": device.ParentId = EntityRoot.Device; break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Devices.UpdateDevice(device)).Error);
+            Seed.Refused(error, () => Devices.UpdateDevice(device));
         }
 
         [Theory]
@@ -148,7 +148,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "restore an access level": call = () => Devices.RestoreDevice(Devices.GetDevice(Seed.AccessLevel)); break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(call).Error);
+            Seed.Refused(error, call);
         }
 
         [Theory]

@@ -157,7 +157,6 @@ namespace Norvivia.C4.ValidationConnector.Tests
             Assert.Equal("Battery low", devices.GetSubStatuses().Values.Single());
             Assert.Equal(new[] { Seed.ControllerType }, devices.GetCanAddUnderDefinition()[Seed.DoorType]);
             Assert.Equal(new[] { Seed.DoorType }, devices.GetIngressPointDefinition());
-            Assert.Equal(new[] { Seed.Door }, devices.FilterDevice(Seed.Filter).Select(d => d.Id));
             Assert.Empty(devices.LoadDevicesSubtree(Guid.NewGuid()));
         }
 

@@ -118,7 +118,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Persons.CreatePerson(person)).Error);
+            Seed.Refused(error, () => Persons.CreatePerson(person));
         }
 
         [Fact]
@@ -190,7 +190,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Persons.UpdatePerson(person)).Error);
+            Seed.Refused(error, () => Persons.UpdatePerson(person));
         }
 
         [Theory]
@@ -225,7 +225,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "restore a role": call = () => Persons.RestorePerson(Persons.GetPerson(Seed.Role)); break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(call).Error);
+            Seed.Refused(error, call);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Regions.CreateRegion(region)).Error);
+            Seed.Refused(error, () => Regions.CreateRegion(region));
         }
 
         [Theory]
@@ -110,7 +110,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => Regions.UpdateRegion(region)).Error);
+            Seed.Refused(error, () => Regions.UpdateRegion(region));
         }
 
         [Theory]
@@ -137,7 +137,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     break;
             }
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(call).Error);
+            Seed.Refused(error, call);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
             else
                 visit.Data[rule] = Guid.NewGuid();
 
-            Assert.IsType(error, Assert.Throws<ValidationException>(() => visits.Create(visit)).Error);
+            Seed.Refused(error, () => visits.Create(visit));
         }
 
         [Theory]

@@ -54,5 +54,13 @@ namespace Norvivia.C4.ValidationConnector.Tests
         {
             return Assert.IsType<T>(Assert.Throws<ValidationException>(call).Error);
         }
+
+        /// <summary>
+        /// Asserts that the call is refused with an error of that type.
+        /// </summary>
+        public static void Refused(Type error, Action call)
+        {
+            Assert.IsType(error, Assert.Throws<ValidationException>(call).Error);
+        }
     }
 }
