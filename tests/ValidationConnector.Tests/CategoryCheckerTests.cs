@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Norvivia.C4.Connectors;
 using Norvivia.C4.SDK.Enums;
 using Norvivia.C4.SimpleInterfaces;
 using Xunit;
@@ -103,8 +102,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [InlineData("34bc7603-78b8-4a76-915a-23e3ccdbe7de", false)]
         public void Device_references_under_an_access_level_must_name_an_ingress_point(string deviceId, bool allowed)
         {
-            var file = new FileConnector();
-            file.Connect(Seed.DataFile, "admin", "any", out _);
+            var file = Seed.ConnectFile();
             var checker = new DeviceCategoryChecker(new HashSet<Guid> { Seed.DoorType }, new Dictionary<Guid, List<Guid>>(), file.Devices);
             var reference = Entity(DeviceCategory.DeviceRef);
             reference.Data["DeviceId"] = deviceId;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Norvivia.C4.Connectors;
 using Norvivia.C4.SDK.Enums;
 using Norvivia.C4.SimpleInterfaces;
 using Norvivia.C4.SimpleInterfaces.Errors;
@@ -157,8 +156,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [InlineData(true)]
         public void Delete_refuses_a_device_running_without_an_unknown_status(bool deleted, params string[] statuses)
         {
-            var file = new FileConnector();
-            file.Connect(Seed.DataFile, "admin", "any", out _);
+            var file = Seed.ConnectFile();
             file.Data.Statuses[0].Statuses = Array.ConvertAll(statuses, Guid.Parse).ToList();
             var devices = new DeviceRepository(file);
             var door = file.Devices.GetDevice(Seed.Door);

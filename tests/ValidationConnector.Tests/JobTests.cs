@@ -191,8 +191,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [Fact]
         public void A_driver_installed_log_refreshes_the_device_type_rules()
         {
-            var file = new FileConnector();
-            file.Connect(Seed.DataFile, "admin", "any", out _);
+            var file = Seed.ConnectFile();
             var devices = new DeviceRepository(file);
             var reader = new RawDevice { Id = Guid.NewGuid(), ParentId = Seed.Door, CategoryId = DeviceCategory.CardReader, Data = { ["DeviceTypeId"] = Seed.ReaderType } };
             Seed.Refused<WrongDeviceTypeUnderError>(() => devices.CreateDevice(reader));

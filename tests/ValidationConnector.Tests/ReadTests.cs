@@ -33,7 +33,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         {
             var persons = _connector.Persons;
             if (read.StartsWith("GetCurrentLoggedUser"))
-                _connector.SetUserContext(new ConnectedClientId(Guid.NewGuid(), Seed.Role, ClientType.UiClient, "127.0.0.1"));
+                _connector.SetUserContext(Seed.UserContext(Seed.Role));
             if (read == "IdentifyByPhoto")
             {
                 var role = persons.LoadNakedPersons().Single(p => p.Id == Seed.Role);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Norvivia.C4.Connectors;
 using Norvivia.C4.SimpleInterfaces;
 using Norvivia.C4.SimpleInterfaces.Errors;
 using Xunit;
@@ -45,6 +46,24 @@ namespace Norvivia.C4.ValidationConnector.Tests
             var connector = new ValidationConnector();
             Assert.Equal(ConnectionResult.Success, connector.Connect(DataFile, "admin", "any", out _));
             return connector;
+        }
+
+        /// <summary>
+        /// The file connector itself, connected as admin, for the parts that tests join to it directly.
+        /// </summary>
+        public static FileConnector ConnectFile()
+        {
+            var file = new FileConnector();
+            Assert.Equal(ConnectionResult.Success, file.Connect(DataFile, "admin", "any", out _));
+            return file;
+        }
+
+        /// <summary>
+        /// A UI client's user context for that user.
+        /// </summary>
+        public static ConnectedClientId UserContext(Guid userId)
+        {
+            return new ConnectedClientId(Guid.NewGuid(), userId, ClientType.UiClient, "127.0.0.1");
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
             var user = new RawPerson { Id = Guid.NewGuid(), ParentId = EntityRoot.Person, CategoryId = PersonCategory.Person, Data = { [key] = language } };
             _connector.Persons.ImportPerson(new List<RawPerson> { user });
 
-            _connector.SetUserContext(new ConnectedClientId(Guid.NewGuid(), user.Id, ClientType.UiClient, "127.0.0.1"));
+            _connector.SetUserContext(Seed.UserContext(user.Id));
 
             Assert.Equal(roleName, _connector.Persons.GetPerson(Seed.Role).Name);
         }
@@ -91,7 +91,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [Fact]
         public void A_user_context_for_an_unknown_user_is_refused()
         {
-            Assert.Throws<InvalidOperationException>(() => _connector.SetUserContext(new ConnectedClientId(Guid.NewGuid(), Guid.NewGuid(), ClientType.UiClient, "127.0.0.1")));
+            Assert.Throws<InvalidOperationException>(() => _connector.SetUserContext(Seed.UserContext(Guid.NewGuid())));
         }
     }
 }
