@@ -68,7 +68,7 @@ namespace Norvivia.C4.ValidationConnector
 
         private string FormatDateTime(object value)
         {
-            return ((DateTime) value).ToString(_dateTimeFormat);
+            return ((DateTime) value).ToString(_dateTimeFormat, _culture);
         }
 
         private string TranslateEnum(Enum value)

@@ -82,7 +82,7 @@ namespace Norvivia.C4.ValidationConnector
                     sb.Insert(openBrace, translated);
                     // Rescans from the insertion point so markers exposed by the translated text
                     // are handled too.
-                    i = openBrace;
+                    i = openBrace - 1;
                 }
             }
 

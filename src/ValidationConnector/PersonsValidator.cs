@@ -656,9 +656,8 @@ namespace Norvivia.C4.ValidationConnector
                     _log.Validation(error.Code, error.Description);
                     throw new ValidationException(error);
                 }
-                // Data must have the same key count and, below, each value reference-equal to the
-                // stored one; boxed copies with equal contents still fail, and a key absent from
-                // the stored data throws KeyNotFoundException.
+                // Data must have the same key count and, below, each value equal to the stored one;
+                // a key absent from the stored data throws KeyNotFoundException.
                 if (person.Data.Count != existingPerson.Data.Count)
                 {
                     var error = new CannotChangeReferencedEntityError(person.Id);
@@ -667,7 +666,7 @@ namespace Norvivia.C4.ValidationConnector
                 }
                 foreach (var key in person.Data.Keys.ToList())
                 {
-                    if (person.Data[key] != existingPerson.Data[key])
+                    if (!Equals(person.Data[key], existingPerson.Data[key]))
                     {
                         var error = new CannotChangeReferencedEntityError(person.Id);
                         _log.Validation(error.Code, error.Description);

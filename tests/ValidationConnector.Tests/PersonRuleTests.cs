@@ -193,6 +193,21 @@ namespace Norvivia.C4.ValidationConnector.Tests
             Seed.Refused(error, () => Persons.UpdatePerson(person));
         }
 
+        [Fact]
+        public void Update_moves_a_reference_to_another_role()
+        {
+            var role = new RawPerson { Id = Guid.NewGuid(), ParentId = EntityRoot.RoleRoot, CategoryId = PersonCategory.Role, Data = { ["Name"] = "Guards" } };
+            Persons.CreatePerson(role);
+            var reference = Reference(Seed.Admin);
+            Persons.CreatePerson(reference);
+            var moved = Persons.GetPerson(reference.Id);
+            moved.ParentId = role.Id;
+
+            Persons.UpdatePerson(moved);
+
+            Assert.Equal(role.Id, Persons.GetPerson(reference.Id).ParentId);
+        }
+
         [Theory]
         [InlineData("archive nothing", typeof(EntityDoesNotExistError))]
         [InlineData("archive a root", typeof(ArchiveOrDeleteRootError))]

@@ -15,6 +15,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
     public class TranslationTests
     {
         private static readonly CultureInfo German = new CultureInfo("de-DE");
+        private static readonly CultureInfo English = new CultureInfo("en-GB");
 
         private readonly ValidationConnector _connector = Seed.Connect();
 
@@ -47,6 +48,16 @@ namespace Norvivia.C4.ValidationConnector.Tests
         }
 
         [Fact]
+        public void Log_translator_translates_a_marker_that_a_translated_marker_starts_with()
+        {
+            var log = new RawLog { CategoryId = LogCategory.DriverInstalled };
+
+            new LogTranslator(English, new Dictionary<Guid, string> { [LogCategory.DriverInstalled] = "Log.Moved" }).TranslateLogs(new List<RawLog> { log });
+
+            Assert.Equal("Moved to Devices list", log.Name);
+        }
+
+        [Fact]
         public void Formattable_dictionary_formats_dates_translates_enums_and_marks_bad_keys()
         {
             var data = new Dictionary<string, object>
@@ -59,6 +70,23 @@ namespace Norvivia.C4.ValidationConnector.Tests
 
             Assert.Equal("13.12.2026 14:05:06|DayOfWeek.Monday|Geräte||>>Bad resource key 'Missing'<<",
                 string.Format("{0:Time}|{0:Day}|{0:Device}|{0:Nothing}|{0:Missing}", new FormattableDictionary(data, German)));
+        }
+
+        [Fact]
+        public void Formattable_dictionary_formats_dates_in_the_users_culture_whatever_the_process_culture()
+        {
+            var processCulture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = German;
+            try
+            {
+                var data = new Dictionary<string, object> { ["SourceTime"] = new DateTime(2026, 12, 1, 9, 30, 0) };
+
+                Assert.Equal("At 01/12/2026 09:30:00", string.Format("At {0:SourceTime}", new FormattableDictionary(data, English)));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = processCulture;
+            }
         }
 
         [Fact]
