@@ -149,10 +149,10 @@ namespace Norvivia.C4.ValidationConnector
             }
             // Looked up before the category test, so the empty Guid is also passed to GetPerson.
             RawPerson holder = _connector.Persons.GetPerson(credential.HolderId);
-            // Without parentheses this reads as (HolderId set AND Card) OR not Card, so cards may
-            // omit a holder, while every other category must resolve to an existing person,
-            // including the empty Guid when holderIdEmpty let it through above.
-            if (credential.HolderId != Guid.Empty && credential.CategoryId.Equals(CredentialCategory.Card) || !credential.CategoryId.Equals(CredentialCategory.Card))
+            // Without parentheses this reads as (HolderId set AND Card) OR (not Card AND not an
+            // empty holder that holderIdEmpty let through above), so cards may omit a holder, while
+            // every other category must resolve to an existing person.
+            if (credential.HolderId != Guid.Empty && credential.CategoryId.Equals(CredentialCategory.Card) || !credential.CategoryId.Equals(CredentialCategory.Card) && (credential.HolderId != Guid.Empty || !holderIdEmpty))
             {
                 if (holder == null)
                 {
@@ -288,11 +288,11 @@ namespace Norvivia.C4.ValidationConnector
                 }
 
                 // Unlike on create, the value is cast directly, so data under "Fingers" that is
-                // not a FingerCollection throws InvalidCastException, and a null Fingers list
-                // throws on enumeration.
+                // not a FingerCollection throws InvalidCastException; a null value or Fingers list,
+                // as on create, skips the per-finger checks.
                 if (credential.CategoryId == CredentialCategory.Fingerprint && credential.Data.ContainsKey("Fingers"))
                 {
-                    List<Finger> fingerList = ((FingerCollection)credential.Data["Fingers"]).Fingers;
+                    List<Finger> fingerList = ((FingerCollection)credential.Data["Fingers"])?.Fingers ?? new List<Finger>();
                     foreach(Finger finger in fingerList)
                     {
                         // Validacion por si en los datos a introducir hay dos dedos del mismo tipo
@@ -339,8 +339,7 @@ namespace Norvivia.C4.ValidationConnector
         }
 
         /// <summary>
-        /// Only existence and merge state are checked; the stored record is fetched only to confirm
-        /// it exists.
+        /// Only existence and merge state are checked, both on the stored record.
         /// </summary>
         public void AsserCanDeleteCredential(RawCredential credential)
         {
@@ -352,8 +351,8 @@ namespace Norvivia.C4.ValidationConnector
                 throw new ValidationException(error);
             }
 
-            // The CombinationId of the passed credential is used, not the stored one.
-            if (credential.CombinationId != Guid.Empty)
+            // The stored CombinationId is read, since the passed credential may carry only the id.
+            if (oldCredential.CombinationId != Guid.Empty)
             {
                 var error = new CannotDeleteMergedCredentialError(credential.Id);
                 _log.Validation(error.Code, error.Description);

@@ -444,6 +444,12 @@ namespace Norvivia.C4.ValidationConnector
             }
 
             var parent = _connector.Devices.GetDevice(device.ParentId);
+            if (parent == null)
+            {
+                ParentMissingError err = new ParentMissingError(device.Id, device.ParentId);
+                _log.Validation(err.Code, err.Description);
+                throw new ValidationException(err);
+            }
             if (parent.Archived)
             {
                 ParentIsArchivedError err = new ParentIsArchivedError(device.Id, parent.Id);

@@ -18,7 +18,7 @@ namespace Norvivia.C4.ValidationConnector
         /// <summary>
         /// here we keep the log resource keys
         /// </summary>
-        private static Dictionary<Guid, string> _logResouce;
+        private readonly Dictionary<Guid, string> _logResouce;
 
         private readonly CultureInfo _culture;
 

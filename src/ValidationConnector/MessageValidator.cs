@@ -16,10 +16,11 @@ namespace Norvivia.C4.ValidationConnector
 
         public void AssertCanSendMessage(RawMessage message)
         {
-            // An exact type match is used, so subclasses of the three allowed types are rejected.
+            // An exact type match is used, so subclasses of the three allowed types are rejected,
+            // and a Command category must carry a command.
             var type = message.SimpleEntity.GetType();
 
-            if (type != typeof(RawCommand) && type != typeof(RawLog) && type != typeof(RawStatus))
+            if (type != typeof(RawCommand) && type != typeof(RawLog) && type != typeof(RawStatus) || message.CategoryId == MessageCategory.Command && type != typeof(RawCommand))
             {
                 var error = new WrongMessageTypeError(message.Id);
 
@@ -28,8 +29,7 @@ namespace Norvivia.C4.ValidationConnector
                 throw new ValidationException(error);
             }
 
-            // This cast relies on the category matching the entity. A Command category on a log or
-            // status entity throws InvalidCastException instead of a validation error.
+            // The type check above makes this cast safe.
             if (message.CategoryId == MessageCategory.Command)
             {
                 var command = (RawCommand)message.SimpleEntity;

@@ -90,7 +90,10 @@ namespace Norvivia.C4.ValidationConnector
         {
             _log.TraceMethod($"SubtreeRootId='{subtreeRootId}'", "LoadPersonsSubtreeBasic");
 
-            // Unlike LoadPersonsSubtree, this variant does no permission check before loading.
+            // As in LoadPersonsSubtree, a refused subtree gives an empty list.
+            if(!PersonsValidator.AssertCanLoadPersonsSubtree(subtreeRootId))
+                return new List<RawPerson>();
+
             var persons = _connector.Persons.LoadPersonsSubtreeBasic(subtreeRootId);
 
             for (var i = 0; i < persons.Count; i++)

@@ -272,7 +272,7 @@ namespace Norvivia.C4.ValidationConnector
 
                     if (cred.CategoryId == CredentialCategory.Fingerprint && cred.Data.ContainsKey("Fingers"))
                     {
-                        var fingers = ((FingerCollection)cred.Data["Fingers"]).Fingers;
+                        var fingers = ((FingerCollection)cred.Data["Fingers"])?.Fingers ?? new List<Finger>();
                         foreach (var finger in fingers)
                         {
                             // Counts matches for each finger, which is quadratic in the number of
@@ -460,9 +460,8 @@ namespace Norvivia.C4.ValidationConnector
                     throw new ValidationException(error);
                 }
             }
-            // Only catches a node made its own parent; longer cycles through descendants are not
-            // detected here.
-            if (person.ParentId.Equals(person.Id))
+            // Catches a node made its own parent or the child of one of its descendants.
+            if (person.ParentId.Equals(person.Id) || _connector.Persons.LoadPersonsSubtreeBasic(person.Id).Exists(p => p.Id.Equals(person.ParentId)))
             {
                 var error = new CircularReferenceError(person.Id);
                 _log.Validation(error.Code, error.Description);
@@ -545,9 +544,10 @@ namespace Norvivia.C4.ValidationConnector
                     if (cred.OwnerId != Guid.Empty && cred.OwnerId != EntityRoot.Person)
                     {
                         var credOwner = _connector.Persons.GetPerson(cred.OwnerId);
+                        // The person itself exists by now, and stays an owner as create allows.
                         if (credOwner != null)
                         {
-                            if (credOwner.CategoryId != PersonCategory.Company)
+                            if (credOwner.CategoryId != PersonCategory.Company && cred.OwnerId != person.Id)
                             {
                                 var error = new IncorrectOwnerError(cred.Id, cred.OwnerId);
                                 _log.Validation(error.Code, error.Description);
@@ -557,7 +557,7 @@ namespace Norvivia.C4.ValidationConnector
                         else
                         {
                             // On update a non-existing owner must be a visitor reception; unlike
-                            // create, the person itself or a company is not accepted.
+                            // create, a company person does not make it acceptable.
                             if (_connector.VisitorModule.Receptions.Get(cred.OwnerId) == null)
                             {
                                 var error = new IncorrectOwnerError(cred.Id, cred.OwnerId);
@@ -592,7 +592,7 @@ namespace Norvivia.C4.ValidationConnector
 
                     if (cred.CategoryId == CredentialCategory.Fingerprint && cred.Data.ContainsKey("Fingers"))
                     {
-                        var fingers = ((FingerCollection)cred.Data["Fingers"]).Fingers;
+                        var fingers = ((FingerCollection)cred.Data["Fingers"])?.Fingers ?? new List<Finger>();
                         foreach (var finger in fingers)
                         {
                             if (fingers.Where(f => f.FingerType == finger.FingerType).ToList().Count > 1)
@@ -741,8 +741,13 @@ namespace Norvivia.C4.ValidationConnector
                 _log.Validation(error.Code, error.Description);
                 throw new ValidationException(error);
             }
-            // Assumes the parent exists; a missing parent throws NullReferenceException here.
             var parent = _connector.Persons.GetPerson(person.ParentId);
+            if (parent == null)
+            {
+                var error = new ParentMissingError(person.Id, person.ParentId);
+                _log.Validation(error.Code, error.Description);
+                throw new ValidationException(error);
+            }
             if (parent.Archived)
             {
                 var error = new ParentIsArchivedError(person.Id, parent.Id);

@@ -131,13 +131,14 @@ namespace Norvivia.C4.ValidationConnector
                 throw new ValidationException(requiredDataError);
             }
 
-            // The stored value is turned into text and parsed, so a value whose text is not a Guid
-            // makes Guid.Parse throw a FormatException rather than a ValidationException.
-            var referencedDevice = _connector.Devices.GetDevice(Guid.Parse(objectDeviceId.ToString()));
+            // The stored value is turned into text and parsed; a value whose text is not a Guid
+            // names no device.
+            Guid.TryParse(objectDeviceId?.ToString(), out Guid deviceId);
+            var referencedDevice = _connector.Devices.GetDevice(deviceId);
 
             if(referencedDevice == null)
             {
-                var referencedEntityDoesNotExistError = new ReferencedEntityDoesNotExistError(region.Id, Guid.Parse(objectDeviceId.ToString()));
+                var referencedEntityDoesNotExistError = new ReferencedEntityDoesNotExistError(region.Id, deviceId);
                 _log.Validation(referencedEntityDoesNotExistError.Code, referencedEntityDoesNotExistError.Description);
                 throw new ValidationException(referencedEntityDoesNotExistError);
             }
@@ -256,9 +257,9 @@ namespace Norvivia.C4.ValidationConnector
                 throw new ValidationException(nullOrEmptyPropertyError);
             }
 
-            // check if parent is not the same as region
+            // check if parent is not the same as region or one of its descendants
 
-            if (region.ParentId.Equals(region.Id))
+            if (region.ParentId.Equals(region.Id) || _connector.Regions.LoadRegionsSubtreeBasic(region.Id).Exists(r => r.Id.Equals(region.ParentId)))
             {
                 var circularReferenceError = new CircularReferenceError(region.Id);
                 _log.Validation(circularReferenceError.Code, circularReferenceError.Description);
@@ -336,9 +337,14 @@ namespace Norvivia.C4.ValidationConnector
             }
 
           
-            // The parent is used without a null check, so a region whose parent no longer exists
-            // throws a NullReferenceException here.
             var parent = _connector.Regions.GetRegion(region.ParentId);
+
+            if (parent == null)
+            {
+                var parentMissingError = new ParentMissingError(region.Id, region.ParentId);
+                _log.Validation(parentMissingError.Code, parentMissingError.Description);
+                throw new ValidationException(parentMissingError);
+            }
             
             // A region cannot be restored while its parent is still archived.
             if (parent.Archived)

@@ -49,12 +49,13 @@ namespace Norvivia.C4.ValidationConnector
             key = ToRsxKey(key);
 
             string translation = key;
+            var visitedKeys = new HashSet<string> { key };
             
             // An unknown culture still resolves through the fallback set because found stays
             // false.
             bool found = _data.TryGetValue(culture.Name, out Dictionary<string, string> translationTerms);
             // Follows chains of keys: a translation that is itself a key is looked up again until
-            // no match is found.
+            // no match is found or a key comes round again.
             while (translation != null)
             {
                 bool gotTranslation = found && translationTerms.TryGetValue(key, out translation);
@@ -65,7 +66,7 @@ namespace Norvivia.C4.ValidationConnector
                         break;
                 }
 
-                if (translation == key)
+                if (translation == key || !visitedKeys.Add(translation))
                     break; // avoid potential infinite loop caused by key <--> translation mutual references
                 // A null value stops the loop and the last non-null key is returned.
                 if (translation != null)

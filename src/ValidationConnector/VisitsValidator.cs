@@ -61,15 +61,13 @@ namespace Norvivia.C4.ValidationConnector
             }
             object idReception;
             // This reference is optional, and an absent key skips the check. A present key must
-            // parse as a Guid and name a stored reception. A value that is not a Guid string makes
-            // Guid.Parse throw a FormatException, not a ValidationException.
+            // parse as a Guid and name a stored reception; a null or non-Guid value names none.
             if (visit.Data.TryGetValue("IDReception", out idReception))
             {
-                Guid receptionId = Guid.Parse(idReception.ToString());
+                Guid.TryParse(idReception?.ToString(), out Guid receptionId);
                 if (_connector.VisitorModule.Receptions.Get(receptionId) == null)
                 {
-                    var error = new ReferencedEntityDoesNotExistError(visit.Id,
-                        Guid.Parse(visit.Data["IDReception"].ToString()));
+                    var error = new ReferencedEntityDoesNotExistError(visit.Id, receptionId);
                     _log.Validation(error.Code, error.Description);
                     throw new ValidationException(error);
                 }
@@ -77,11 +75,10 @@ namespace Norvivia.C4.ValidationConnector
             object idPerson;
             if (visit.Data.TryGetValue("IDPerson", out idPerson))
             {
-                Guid personId = Guid.Parse(idPerson.ToString());
+                Guid.TryParse(idPerson?.ToString(), out Guid personId);
                 if (_connector.Persons.GetPerson(personId) == null)
                 {
-                    var error = new ReferencedEntityDoesNotExistError(visit.Id,
-                        Guid.Parse(visit.Data["IDPerson"].ToString()));
+                    var error = new ReferencedEntityDoesNotExistError(visit.Id, personId);
                     _log.Validation(error.Code, error.Description);
                     throw new ValidationException(error);
                 }
@@ -91,11 +88,10 @@ namespace Norvivia.C4.ValidationConnector
             // AccessLevel category.
             if (visit.Data.TryGetValue("IDAccessLevel", out idAccessLevel))
             {
-                Guid accessLevelId = Guid.Parse(idAccessLevel.ToString());
+                Guid.TryParse(idAccessLevel?.ToString(), out Guid accessLevelId);
                 if (_connector.Devices.GetDevice(accessLevelId) == null)
                 {
-                    var error = new ReferencedEntityDoesNotExistError(visit.Id,
-                        Guid.Parse(visit.Data["IDAccessLevel"].ToString()));
+                    var error = new ReferencedEntityDoesNotExistError(visit.Id, accessLevelId);
                     _log.Validation(error.Code, error.Description);
                     throw new ValidationException(error);
                 }
@@ -134,11 +130,10 @@ namespace Norvivia.C4.ValidationConnector
                 object idReception;
                 if (visit.Data.TryGetValue("IDReception", out idReception))
                 {
-                    Guid receptionId = Guid.Parse(idReception.ToString());
+                    Guid.TryParse(idReception?.ToString(), out Guid receptionId);
                     if (_connector.VisitorModule.Receptions.Get(receptionId) == null)
                     {
-                        var error = new ReferencedEntityDoesNotExistError(visit.Id,
-                            Guid.Parse(visit.Data["IDReception"].ToString()));
+                        var error = new ReferencedEntityDoesNotExistError(visit.Id, receptionId);
                         _log.Validation(error.Code, error.Description);
                         throw new ValidationException(error);
                     }
@@ -146,11 +141,10 @@ namespace Norvivia.C4.ValidationConnector
                 object idPerson;
                 if (visit.Data.TryGetValue("IDPerson", out idPerson))
                 {
-                    Guid personId = Guid.Parse(idPerson.ToString());
+                    Guid.TryParse(idPerson?.ToString(), out Guid personId);
                     if (_connector.Persons.GetPerson(personId) == null)
                     {
-                        var error = new ReferencedEntityDoesNotExistError(visit.Id,
-                            Guid.Parse(visit.Data["IDPerson"].ToString()));
+                        var error = new ReferencedEntityDoesNotExistError(visit.Id, personId);
                         _log.Validation(error.Code, error.Description);
                         throw new ValidationException(error);
                     }
@@ -158,11 +152,10 @@ namespace Norvivia.C4.ValidationConnector
                 object idAccessLevel;
                 if (visit.Data.TryGetValue("IDAccessLevel", out idAccessLevel))
                 {
-                    Guid accessLevelId = Guid.Parse(idAccessLevel.ToString());
+                    Guid.TryParse(idAccessLevel?.ToString(), out Guid accessLevelId);
                     if (_connector.Devices.GetDevice(accessLevelId) == null)
                     {
-                        var error = new ReferencedEntityDoesNotExistError(visit.Id,
-                            Guid.Parse(visit.Data["IDAccessLevel"].ToString()));
+                        var error = new ReferencedEntityDoesNotExistError(visit.Id, accessLevelId);
                         _log.Validation(error.Code, error.Description);
                         throw new ValidationException(error);
                     }

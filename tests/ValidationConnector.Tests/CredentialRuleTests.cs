@@ -81,7 +81,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         }
 
         [Fact]
-        public void Create_accepts_an_unheld_card_owned_by_a_reception_and_a_fingerprint()
+        public void Create_accepts_an_unheld_card_owned_by_a_reception_and_a_fingerprint_that_update_keeps_without_finger_list()
         {
             var card = new RawCredential { Id = Guid.NewGuid(), CategoryId = CredentialCategory.Card, CardTypeId = Seed.CardType, Code = "7", Status = CredentialStatus.Enabled, OwnerId = ReceptionsValidator.MainReceptionId };
             var fingerprint = Pin();
@@ -91,6 +91,8 @@ namespace Norvivia.C4.ValidationConnector.Tests
 
             Assert.Equal(card.Id, Credentials.GetUnassignedCards()[0].Id);
             Assert.Equal(2, Credentials.GetFingers(fingerprint.Id).Count);
+            fingerprint.Data["Fingers"] = new FingerCollection { Fingers = null };
+            Credentials.Update(fingerprint);
         }
 
         [Theory]
@@ -134,6 +136,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
 
         [Theory]
         [InlineData("delete unknown", typeof(EntityDoesNotExistError))]
+        [InlineData("delete a merged credential by id", typeof(CannotDeleteMergedCredentialError))]
         [InlineData("merge without combination", typeof(NullOrEmptyPropertyError))]
         [InlineData("merge of two holders", typeof(RequiredDataError))]
         [InlineData("merge of an unknown credential", typeof(EntityDoesNotExistError))]
@@ -145,6 +148,10 @@ namespace Norvivia.C4.ValidationConnector.Tests
             switch (rule)
             {
                 case "delete unknown": call = () => Credentials.Delete(other); break;
+                case "delete a merged credential by id":
+                    Credentials.MergeCredentials(new List<RawCredential> { card }, Guid.NewGuid());
+                    call = () => Credentials.Delete(new RawCredential { Id = card.Id });
+                    break;
                 case "merge without combination": call = () => Credentials.MergeCredentials(new List<RawCredential> { card }, Guid.Empty); break;
                 case "merge of two holders":
                     other.HolderId = Seed.Company;

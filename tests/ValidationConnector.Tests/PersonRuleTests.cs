@@ -122,13 +122,15 @@ namespace Norvivia.C4.ValidationConnector.Tests
         }
 
         [Fact]
-        public void Create_accepts_a_reference_and_a_credential_owned_by_the_person_itself()
+        public void Create_and_update_accept_a_reference_a_credential_owned_by_the_person_itself_and_a_fingerprint_without_finger_list()
         {
             var reference = Reference(Seed.Admin);
             Persons.CreatePerson(reference);
-            var person = new RawPerson { Id = Guid.NewGuid(), ParentId = EntityRoot.Person, CategoryId = PersonCategory.Person, Data = { ["Name"] = "Eva" }, Credentials = new List<RawCredential> { Card() } };
+            var person = new RawPerson { Id = Guid.NewGuid(), ParentId = EntityRoot.Person, CategoryId = PersonCategory.Person, Data = { ["Name"] = "Eva" }, Credentials = new List<RawCredential> { Card(), Fingerprint() } };
             person.Credentials[0].OwnerId = person.Id;
+            person.Credentials[1].Data["Fingers"] = new FingerCollection { Fingers = null };
             Persons.CreatePerson(person);
+            Persons.UpdatePerson(person);
 
             Assert.NotNull(Persons.GetPerson(reference.Id));
             Assert.NotNull(Persons.GetPerson(person.Id));
@@ -143,11 +145,11 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [InlineData("name not text", typeof(RequiredDataError))]
         [InlineData("login type changed", typeof(CannotChangeAuthenticationTypeError))]
         [InlineData("own parent", typeof(CircularReferenceError))]
+        [InlineData("own child as parent", typeof(CircularReferenceError))]
         [InlineData("made root", typeof(RootAlreadyExistsError))]
         [InlineData("role root", typeof(ArchiveOrDeleteRootError))]
         [InlineData("moved under roles", typeof(WrongCategoryUnderError))]
         [InlineData("category changed", typeof(CannotChangeCategoryError))]
-        [InlineData("credential owned by the person", typeof(IncorrectOwnerError))]
         [InlineData("reference moved", typeof(CannotChangeReferencedEntityError))]
         public void Update_refuses(string rule, Type error)
         {
@@ -171,6 +173,13 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "name not text": person.Data["Name"] = 5; break;
                 case "login type changed": person.Data["auth_Login"] = new Authentication { Type = AuthenticationType.WindowsAuthentication, Account = "admin" }; break;
                 case "own parent": person.ParentId = person.Id; break;
+                case "own child as parent":
+                    person = new RawPerson { Id = Guid.NewGuid(), ParentId = Seed.Company, CategoryId = PersonCategory.Department, Data = { ["Name"] = "Sales" } };
+                    var team = new RawPerson { Id = Guid.NewGuid(), ParentId = person.Id, CategoryId = PersonCategory.Department, Data = { ["Name"] = "Team" } };
+                    Persons.CreatePerson(person);
+                    Persons.CreatePerson(team);
+                    person.ParentId = team.Id;
+                    break;
                 case "made root": person.CategoryId = PersonCategory.Root; break;
                 case "role root":
                     person = Persons.GetPerson(EntityRoot.RoleRoot);
@@ -178,10 +187,6 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     break;
                 case "moved under roles": person.ParentId = EntityRoot.RoleRoot; break;
                 case "category changed": person.CategoryId = PersonCategory.Company; break;
-                case "credential owned by the person":
-                    person.Credentials = new List<RawCredential> { Card() };
-                    person.Credentials[0].OwnerId = person.Id;
-                    break;
                 case "reference moved":
                     var reference = Reference(Seed.Admin);
                     Persons.CreatePerson(reference);

@@ -71,6 +71,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [InlineData("missing parent", typeof(ParentMissingError))]
         [InlineData("no name", typeof(NullOrEmptyPropertyError))]
         [InlineData("own parent", typeof(CircularReferenceError))]
+        [InlineData("own child as parent", typeof(CircularReferenceError))]
         [InlineData("category changed", typeof(CannotChangeCategoryError))]
         [InlineData("reference moved", typeof(CannotChangeReferencedEntityError))]
         public void Update_refuses(string rule, Type error)
@@ -100,6 +101,12 @@ namespace Norvivia.C4.ValidationConnector.Tests
                 case "missing parent": region.ParentId = Guid.NewGuid(); break;
                 case "no name": region.Name = null; break;
                 case "own parent": region.ParentId = region.Id; break;
+                case "own child as parent":
+                    var child = Hall();
+                    child.ParentId = region.Id;
+                    Regions.CreateRegion(child);
+                    region.ParentId = child.Id;
+                    break;
                 case "category changed": region.CategoryId = RegionCategory.MusterRegion; break;
                 case "reference moved":
                     region = Hall();
@@ -119,6 +126,7 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [InlineData("delete nothing", typeof(EntityDoesNotExistError))]
         [InlineData("restore nothing", typeof(EntityDoesNotExistError))]
         [InlineData("restore under an archived parent", typeof(ParentIsArchivedError))]
+        [InlineData("restore under a deleted parent", typeof(ParentMissingError))]
         public void Archive_delete_and_restore_refuse(string rule, Type error)
         {
             Action call = null;
@@ -134,6 +142,16 @@ namespace Norvivia.C4.ValidationConnector.Tests
                     child.ParentId = parent.Id;
                     Regions.ImportRegion(new System.Collections.Generic.List<RawRegion> { child });
                     call = () => Regions.RestoreRegion(child);
+                    break;
+                case "restore under a deleted parent":
+                    var hall = Hall();
+                    Regions.CreateRegion(hall);
+                    var room = Hall();
+                    room.ParentId = hall.Id;
+                    Regions.CreateRegion(room);
+                    Regions.ArchiveRegion(room);
+                    Regions.DeleteRegion(hall);
+                    call = () => Regions.RestoreRegion(room);
                     break;
             }
 

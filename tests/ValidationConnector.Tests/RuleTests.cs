@@ -23,12 +23,15 @@ namespace Norvivia.C4.ValidationConnector.Tests
         [InlineData("IDReception", typeof(ReferencedEntityDoesNotExistError))]
         [InlineData("IDPerson", typeof(ReferencedEntityDoesNotExistError))]
         [InlineData("IDAccessLevel", typeof(ReferencedEntityDoesNotExistError))]
+        [InlineData("reception null", typeof(ReferencedEntityDoesNotExistError))]
         public void Visit_create_refuses(string rule, Type error)
         {
             var visits = _connector.VisitorModule.Visits;
             var visit = Visit();
             if (rule == "existing")
                 visits.Create(visit);
+            else if (rule == "reception null")
+                visit.Data["IDReception"] = null;
             else if (visit.Data.ContainsKey(rule))
                 visit.Data[rule] = "";
             else
@@ -50,7 +53,11 @@ namespace Norvivia.C4.ValidationConnector.Tests
             visit.Data["IDReception"] = Guid.NewGuid();
 
             if (refused)
+            {
                 Seed.Refused<ReferencedEntityDoesNotExistError>(() => visits.Update(visit));
+                visit.Data["IDReception"] = "main";
+                Seed.Refused<ReferencedEntityDoesNotExistError>(() => visits.Update(visit));
+            }
             else
                 visits.Update(visit);
             Seed.Refused<EntityDoesNotExistError>(() => visits.Update(Visit()));

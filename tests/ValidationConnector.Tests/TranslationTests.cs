@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Threading.Tasks;
 using Norvivia.C4.SDK.Enums;
 using Norvivia.C4.SimpleInterfaces;
 using Norvivia.C4.SimpleInterfaces.RawEntities;
@@ -30,6 +31,20 @@ namespace Norvivia.C4.ValidationConnector.Tests
         public void Translator_follows_key_chains_and_falls_back_to_english(string what, string culture, string expected)
         {
             Assert.Equal(expected, Translator.Translate(what, new CultureInfo(culture)));
+        }
+
+        [Fact]
+        public void Translator_stops_at_two_keys_that_translate_to_each_other()
+        {
+            var table = Seed.ConnectFile().GetTranslationResources();
+            table["en-GB"]["Roles.Guard"] = "Roles.Guards";
+            table["en-GB"]["Roles.Guards"] = "Roles.Guard";
+            Translator.Initialize(table);
+
+            var translation = Task.Run(() => Translator.Translate("Roles.Guard", English));
+
+            Assert.True(translation.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal("Roles.Guards", translation.Result);
         }
 
         [Theory]
