@@ -460,8 +460,9 @@ namespace Norvivia.C4.ValidationConnector
                     throw new ValidationException(error);
                 }
             }
-            // Catches a node made its own parent or the child of one of its descendants.
-            if (person.ParentId.Equals(person.Id) || _connector.Persons.LoadPersonsSubtreeBasic(person.Id).Exists(p => p.Id.Equals(person.ParentId)))
+            // Catches a node made its own parent or, when it moves, the child of one of its
+            // descendants; only a move loads the subtree.
+            if (person.ParentId.Equals(person.Id) || !person.ParentId.Equals(existingPerson.ParentId) && _connector.Persons.LoadPersonsSubtreeBasic(person.Id).Exists(p => p.Id.Equals(person.ParentId)))
             {
                 var error = new CircularReferenceError(person.Id);
                 _log.Validation(error.Code, error.Description);

@@ -257,9 +257,9 @@ namespace Norvivia.C4.ValidationConnector
                 throw new ValidationException(nullOrEmptyPropertyError);
             }
 
-            // check if parent is not the same as region or one of its descendants
+            // check if parent is not the same as region or, when it moves, one of its descendants
 
-            if (region.ParentId.Equals(region.Id) || _connector.Regions.LoadRegionsSubtreeBasic(region.Id).Exists(r => r.Id.Equals(region.ParentId)))
+            if (region.ParentId.Equals(region.Id) || !region.ParentId.Equals(dbRegion.ParentId) && _connector.Regions.LoadRegionsSubtreeBasic(region.Id).Exists(r => r.Id.Equals(region.ParentId)))
             {
                 var circularReferenceError = new CircularReferenceError(region.Id);
                 _log.Validation(circularReferenceError.Code, circularReferenceError.Description);
