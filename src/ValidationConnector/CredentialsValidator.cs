@@ -88,12 +88,10 @@ namespace Norvivia.C4.ValidationConnector
 
             if (credential.CategoryId.Equals(CredentialCategory.Fingerprint))
             {
-                var supportedTypes = _connector.Credentials.GetEnabledFingerprintTypes() as Dictionary<Guid, string>;
-                var cards = _connector.Credentials.GetEnabledCardTypes() as Dictionary<Guid, string>;
+                var supportedTypes = _connector.Credentials.GetEnabledFingerprintTypes();
+                var cards = _connector.Credentials.GetEnabledCardTypes();
                 // A fingerprint type must be among the enabled fingerprint types and must not also
-                // be an enabled card type, so an id shared by both lists is rejected. The as-casts
-                // give null if the connector returns another dictionary type, which would throw
-                // here.
+                // be an enabled card type, so an id shared by both lists is rejected.
                 if (!supportedTypes.ContainsKey(credential.CardTypeId) || cards.ContainsKey(credential.CardTypeId))
                 {
                     var error = new InvalidCredentialTypeError(credential.Id, credential.CardTypeId);

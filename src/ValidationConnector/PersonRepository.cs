@@ -289,11 +289,11 @@ namespace Norvivia.C4.ValidationConnector
                 // Data is treated as a string-keyed dictionary. Name and Description are replaced
                 // only when already present. A non-string value reaches Translate as null through
                 // the "as" cast.
-                if (((IDictionary<string, object>)person.Data).TryGetValue("Name", out var rawValue))
-                    ((IDictionary<string, object>)person.Data)["Name"] = Translator.Translate(rawValue as string, Culture);
+                if (person.Data.TryGetValue("Name", out var rawValue))
+                    person.Data["Name"] = Translator.Translate(rawValue as string, Culture);
 
-                if (((IDictionary<string, object>)person.Data).TryGetValue("Description", out rawValue))
-                    ((IDictionary<string, object>)person.Data)["Description"] = Translator.Translate(rawValue as string, Culture);
+                if (person.Data.TryGetValue("Description", out rawValue))
+                    person.Data["Description"] = Translator.Translate(rawValue as string, Culture);
             }
 
             return person;

@@ -31,9 +31,9 @@ namespace Norvivia.C4.ValidationConnector
         /// </summary>
         public void AssertCanCreateVisitor(RawVisitor visitor)
         {
-            if (_connector.VisitorModule.Visitors.Get(((SimpleEntity)visitor).Id) != null)
+            if (_connector.VisitorModule.Visitors.Get(visitor.Id) != null)
             {
-                var error = new EntityAlreadyExistsError(((SimpleEntity)visitor).Id);
+                var error = new EntityAlreadyExistsError(visitor.Id);
                 _log.Validation(error.Code, error.Description);
                 throw new ValidationException(error);
             }
@@ -45,9 +45,9 @@ namespace Norvivia.C4.ValidationConnector
         /// </summary>
         public void AssertCanUpdateVisitor(RawVisitor visitor)
         {
-            if (_connector.VisitorModule.Visitors.Get(((SimpleEntity)visitor).Id) == null)
+            if (_connector.VisitorModule.Visitors.Get(visitor.Id) == null)
             {
-                var error = new EntityDoesNotExistError(((SimpleEntity)visitor).Id);
+                var error = new EntityDoesNotExistError(visitor.Id);
                 _log.Validation(error.Code, error.Description);
                 throw new ValidationException(error);
             }
@@ -69,9 +69,9 @@ namespace Norvivia.C4.ValidationConnector
 
             foreach (var v in _connector.VisitorModule.Visits.GetAll())
             {
-                if (v.Data.GetValueOrDefault<Guid>("IDVisitor").Equals(((SimpleEntity)visitor).Id))
+                if (v.Data.GetValueOrDefault<Guid>("IDVisitor").Equals(visitor.Id))
                 {
-                    var error = new DeleteActiveVisitError(((SimpleEntity)visitor).Id, v.Id);
+                    var error = new DeleteActiveVisitError(visitor.Id, v.Id);
                     _log.Validation(error.Code, error.Description);
                     throw new ValidationException(error);
                 }
