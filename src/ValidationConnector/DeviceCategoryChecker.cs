@@ -89,9 +89,8 @@ namespace Norvivia.C4.ValidationConnector
             if (entity.CategoryId == DeviceCategory.AdvancedServer || newEntityParent.CategoryId == DeviceCategory.AdvancedServer)
                 return true;
             // INGRESS POINT and READER
-            var entityCategoryId = entity.CategoryId;
             // Only the referenced device's type decides this case. No later rule is tried.
-            if (entityCategoryId == DeviceCategory.DeviceRef && newEntityParent.CategoryId == DeviceCategory.AccessLevel)
+            if (entity.CategoryId == DeviceCategory.DeviceRef && newEntityParent.CategoryId == DeviceCategory.AccessLevel)
             {
                 var device = _deviceRepository.GetDevice(entity.Data.GetValueOrDefault<Guid>("DeviceId"));
                 var deviceTypeId = device.Data.GetValueOrDefault<Guid>("DeviceTypeId");

@@ -471,8 +471,7 @@ namespace Norvivia.C4.ValidationConnector
             // Only log messages are inspected. Every other message type is ignored.
             if (args.Message.SimpleEntity is RawLog log)
             {
-                var categoryId = log.CategoryId;
-                if (categoryId.Equals(LogCategory.DriverInstalled))
+                if (log.CategoryId.Equals(LogCategory.DriverInstalled))
                 {
                     ((DeviceCategoryChecker)_categoryChecker).CanAddUnderDeviceTypeDefinition.Clear();
                     ((DeviceCategoryChecker)_categoryChecker).IngressPointDefinition.Clear();

@@ -61,8 +61,7 @@ namespace Norvivia.C4.ValidationConnector
                 bool gotTranslation = found && translationTerms.TryGetValue(key, out translation);
                 if (!gotTranslation)
                 {
-                    Dictionary<string, string> fallbackCultureResourceSet = _fallbackCultureResourceSet;
-                    if (fallbackCultureResourceSet == null || !fallbackCultureResourceSet.TryGetValue(key, out translation))
+                    if (_fallbackCultureResourceSet == null || !_fallbackCultureResourceSet.TryGetValue(key, out translation))
                         break;
                 }
 
