@@ -104,20 +104,20 @@ namespace Norvivia.C4.ValidationConnector
             //This is for all other based on category definition （Root>AccessLevelRoot for example)
             if (_canAddUnderCategoryDefinition.Keys.Contains(entity.CategoryId))
             {
-                if (newEntityParent.CategoryId == DeviceCategory.Root && _canAddUnderDefinitionByParent.TryGetValue(newEntityParent.Id, out var parentCategories) && !parentCategories.Contains(entity.CategoryId))
+                if (newEntityParent.CategoryId == DeviceCategory.Root && _canAddUnderDefinitionByParent.TryGetValue(newEntityParent.Id, out var allowedChildCategories) && !allowedChildCategories.Contains(entity.CategoryId))
                     return false;
                 // When the entity's category is a key here, this result is final and the
                 // device-type table is never reached.
-                if (_canAddUnderCategoryDefinition.TryGetValue(entity.CategoryId, out var catChilds))
-                    return catChilds.Contains(newEntityParent.CategoryId);
+                if (_canAddUnderCategoryDefinition.TryGetValue(entity.CategoryId, out var allowedParentCategories))
+                    return allowedParentCategories.Contains(newEntityParent.CategoryId);
             }
 
             //This is for all other based on device type definition（Keypad under KeypadAndreader for example)
             var entityDeviceTypeId = entity.Data.GetValueOrDefault<Guid>("DeviceTypeId");
             var newEntityparentDeviceTypeId = newEntityParent.Data.GetValueOrDefault<Guid>("DeviceTypeId");
             // A device type with no entry, or a parent type it does not list, is refused.
-            if (CanAddUnderDeviceTypeDefinition.TryGetValue(entityDeviceTypeId, out var childs))
-                if (childs.Contains(newEntityparentDeviceTypeId))
+            if (CanAddUnderDeviceTypeDefinition.TryGetValue(entityDeviceTypeId, out var allowedParentDeviceTypes))
+                if (allowedParentDeviceTypes.Contains(newEntityparentDeviceTypeId))
                     return true;
             return false;
         }

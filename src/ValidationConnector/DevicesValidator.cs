@@ -481,9 +481,9 @@ namespace Norvivia.C4.ValidationConnector
                     // InvalidCastException.
                     Dictionary<Guid, List<Guid>> canAddUnder = _connector.Devices.GetCanAddUnderDefinition();
                     List<Guid> ingrDefinition = _connector.Devices.GetIngressPointDefinition();
-                    foreach (var able in canAddUnder)
+                    foreach (var definition in canAddUnder)
                     {
-                        ((DeviceCategoryChecker)_categoryChecker).CanAddUnderDeviceTypeDefinition.Add(able.Key, new HashSet<Guid>(able.Value));
+                        ((DeviceCategoryChecker)_categoryChecker).CanAddUnderDeviceTypeDefinition.Add(definition.Key, new HashSet<Guid>(definition.Value));
                     }
                     ((DeviceCategoryChecker)_categoryChecker).IngressPointDefinition = new HashSet<Guid>(ingrDefinition);
                 }

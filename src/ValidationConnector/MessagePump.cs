@@ -62,9 +62,9 @@ namespace Norvivia.C4.ValidationConnector
         /// The events here are raised only through these methods. A raise with no subscribers does
         /// nothing because of the null-conditional call.
         /// </summary>
-        internal void InvokeOnMessage(object sender, MessageEventArgs a)
+        internal void InvokeOnMessage(object sender, MessageEventArgs e)
         {
-            OnMessage?.Invoke(sender, a);
+            OnMessage?.Invoke(sender, e);
         }
 
         internal void InvokeOnStateChanged(object sender, MessagePumpStateChangedEventArgs e)

@@ -15,26 +15,26 @@ namespace Norvivia.C4.ValidationConnector
         #region PERSON
         public bool CanAddUnder(SimpleEntity entity, SimpleEntity newEntityParent)
         {
-            HashSet<Guid> privilegedDefinitions;
-            HashSet<Guid> authorizedDefinitions;
+            HashSet<Guid> allowedParentCategories;
+            HashSet<Guid> allowedChildCategories;
             // Root-category parents get an extra per-parent whitelist keyed by parent id; a parent
             // id missing from that table skips this check and falls through to the category rule.
-            if (newEntityParent.CategoryId == PersonCategory.Root && _canAddUnderDefinitionByParent.TryGetValue(newEntityParent.Id, out authorizedDefinitions)
-                 && !(authorizedDefinitions.Contains(entity.CategoryId)))
+            if (newEntityParent.CategoryId == PersonCategory.Root && _canAddUnderDefinitionByParent.TryGetValue(newEntityParent.Id, out allowedChildCategories)
+                 && !(allowedChildCategories.Contains(entity.CategoryId)))
             { return false; }
             // An entity category with no entry in the table can never be added anywhere.
-            return _canAddUnderCategoryDefinition.TryGetValue(entity.CategoryId, out privilegedDefinitions)
-                && privilegedDefinitions.Contains(newEntityParent.CategoryId);
+            return _canAddUnderCategoryDefinition.TryGetValue(entity.CategoryId, out allowedParentCategories)
+                && allowedParentCategories.Contains(newEntityParent.CategoryId);
         }
         public bool CanChangeCategory(Guid oldCategoryId, Guid newCategoryId)
         {
             // Keeping the same category is always allowed, even for categories with no entry in
             // the change table.
             if (oldCategoryId == newCategoryId) { return true; }
-            HashSet<Guid> edges;
+            HashSet<Guid> newCategories;
             // Only Person, ManagerEmployee and ExternalEmployee can change into each other; every
             // other change is refused.
-            return _canChangeToDefinition.TryGetValue(oldCategoryId, out edges) && edges.Contains(newCategoryId);
+            return _canChangeToDefinition.TryGetValue(oldCategoryId, out newCategories) && newCategories.Contains(newCategoryId);
         }
 
         /// <summary>

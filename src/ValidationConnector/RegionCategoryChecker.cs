@@ -18,9 +18,9 @@ namespace Norvivia.C4.ValidationConnector
             // EntityRoot.RegionSuperRoot; this check runs before the category table and overrides
             // it.
             if (entity.Id != EntityRoot.Region && newEntityParent.Id == EntityRoot.RegionSuperRoot) { return false; }
-            HashSet<Guid> privilegedDefinitions;
-            return _canAddUnderCategoryDefinition.TryGetValue(entity.CategoryId, out privilegedDefinitions)
-                && privilegedDefinitions.Contains(newEntityParent.CategoryId);
+            HashSet<Guid> allowedParentCategories;
+            return _canAddUnderCategoryDefinition.TryGetValue(entity.CategoryId, out allowedParentCategories)
+                && allowedParentCategories.Contains(newEntityParent.CategoryId);
         }
         public bool CanChangeCategory(Guid oldCategoryId, Guid newCategoryId)
         {
