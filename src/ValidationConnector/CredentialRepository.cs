@@ -95,8 +95,7 @@ namespace Norvivia.C4.ValidationConnector
         public void Create(RawCredential credential)
         {
             _log.TraceMethod($"CredentialId='{credential.Id}'");
-            // The second argument is passed as false here; only this call site is shown, so its
-            // meaning depends on the validator.
+            // holderIdEmpty is false, so a credential other than a card must name its holder.
             _credentialsValidator.AsserCanCreateCredential(credential, false);
             _connector.Credentials.Create(credential);  
         }
